@@ -34,9 +34,8 @@ public class RateWindow : UIPopupWindow
 			if(stars[i] == lastStar)
 			{
 				starsEnabled = false;
-				// starsRate is the zero-based index of the last lit star, so five stars give 0 to
-				// 4.
-				starsRate = i;
+				// starsRate counts the lit stars, so five stars give 1 to 5.
+				starsRate = i + 1;
 			}
 		}
 	}

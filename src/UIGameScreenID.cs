@@ -1,0 +1,13 @@
+/// <summary>
+/// IDs of the screens registered at UIController.
+/// </summary>
+public enum UIGameScreenID
+{
+    None,
+    MainMenu,
+    Loading,
+    Main,
+    Photo,
+    PhotoShare,
+    BGSelect
+}
