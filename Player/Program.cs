@@ -58,7 +58,7 @@ public static class Program
                 Input.mousePosition = new Vector3(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture));
                 break;
             case "wait":
-                for (float waited = 0f; waited < float.Parse(words[1], CultureInfo.InvariantCulture); waited += Time.deltaTime) Engine.Frame();
+                for (int frames = (int)Math.Ceiling(float.Parse(words[1], CultureInfo.InvariantCulture) / Time.deltaTime - 0.001f); frames > 0; frames--) Engine.Frame();
                 return;
             case "show":
                 foreach (var root in Engine.Objects.Where(o => o.transform.parent == null && o.activeSelf)) Show(root, 0);
