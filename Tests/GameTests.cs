@@ -104,9 +104,11 @@ public class GameTests : PlayerTest
     {
         Run("call Main ToggleMusic true");
         Assert.True(Get<AudioSource>("AudioHandler").mute);
+        Run("call Main ToggleMusic false");
+        Assert.False(Get<AudioSource>("AudioHandler").mute);
+        Run("call Main ToggleMusic true");
         Restart(RuntimePlatform.LinuxPlayer, Application.persistentDataPath);
         Assert.True(Get<AudioSource>("AudioHandler").mute);
-        Assert.False(AudioHandler.MusicEnabled);
     }
 
     [Fact]

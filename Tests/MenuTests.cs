@@ -27,6 +27,7 @@ public class MenuTests : PlayerTest
     {
         Run("call MainMenu Rate");
         Assert.Equal(UIPopupWindowID.RateWindow, UI.CurrentVisiblePopupID);
+        Assert.Contains("AppMetrica event ShowPopup: Platform=LinuxPlayer, PopupName=RateWindow", Log);
         Run("key Escape");
         Assert.False(Shown("RateWindow"));
         Assert.False(Application.isQuitting);
