@@ -110,7 +110,6 @@ public class ActiveAnimation : MonoBehaviour
     private bool disableAtEnd;
     private Action onFinished;
     public AnimationOrTween.Direction direction;
-    public bool isPlaying { get { return remaining > 0f; } }
 
     public static ActiveAnimation Play(Animation anim, string clipName, AnimationOrTween.Direction playDirection, AnimationOrTween.EnableCondition enableBeforePlay, AnimationOrTween.DisableCondition disableCondition, Action onFinished = null)
     {

@@ -138,7 +138,6 @@ namespace UnityEngine
                 pendingLoad = null;
                 LoadScene(load.sceneName);
                 load.progress = 1f;
-                load.isDone = true;
             }
             else if (load != null)
             {
@@ -183,6 +182,5 @@ namespace UnityEngine
         internal string sceneName;
         internal bool ready;
         public float progress;
-        public bool isDone;
     }
 }

@@ -105,11 +105,9 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool mute;
-        public bool isPlaying;
 
         public void Play()
         {
-            isPlaying = true;
             Debug.Log("Playing " + clip + (mute ? " (muted)" : ""));
         }
     }
