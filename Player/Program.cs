@@ -89,14 +89,7 @@ public static class Program
                 .FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length >= args.Length && m.GetParameters().Skip(args.Length).All(p => p.IsOptional));
             if (method == null) continue;
             var values = method.GetParameters().Select((p, i) => i < args.Length ? Convert(args[i], p.ParameterType) : p.DefaultValue).ToArray();
-            try
-            {
-                method.Invoke(component, values);
-            }
-            catch (TargetInvocationException e)
-            {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-            }
+            method.Invoke(component, BindingFlags.DoNotWrapExceptions, null, values, null);
             return;
         }
         throw new ArgumentException(target.name + " has no method " + methodName);
