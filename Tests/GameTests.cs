@@ -35,6 +35,7 @@ public class GameTests : PlayerTest
     {
         Run("call Main OpenPhotoScreen");
         UI.OnBeforeBackHandled += () => false;
+        UI.OnBeforeBackHandled += () => true;
         Run("key Escape");
         Assert.Equal(UIGameScreenID.Photo, UI.CurrentVisibleScreenID);
     }

@@ -61,6 +61,12 @@ public class PhotoTests : PlayerTest
         Get<UI2DSprite>("Background").sprite2D = null;
         loader.LoadSprite();
         Assert.Equal("bg3", Get<UI2DSprite>("Background").sprite2D.name);
+        var added = new GameObject("Added");
+        added.AddComponent<UI2DSprite>();
+        loader = added.AddComponent<SpriteLoader>();
+        loader.Setup("Resources/Backgrounds/bg1");
+        loader.LoadSprite();
+        Assert.Equal("bg1", added.GetComponent<UI2DSprite>().sprite2D.name);
     }
 
     [Fact]
@@ -94,8 +100,10 @@ public class PhotoTests : PlayerTest
     [InlineData("download_button", "Photo saved to")]
     public void SharingSavesThePhotoAndShowsSuccess(string button, string logged)
     {
+        Run("call Photo TakePhoto", "call Main GoToMainMenu", "wait 0.1", "call MainMenu StartGame", "wait 0.4", "call Main OpenPhotoScreen");
         Run("call Photo TakePhoto", "call PhotoShare SharePhoto " + button);
         Assert.Contains(logged, Log);
+        Assert.Single(Log.Split('\n'), line => line.Contains("PopupName=MessageWindow"));
         Assert.Equal("Done! Your photo is ready.", Get<UILabel>("MessageLabel").text);
         Assert.Equal(UIPopupWindowID.MessageWindow, UI.CurrentVisiblePopupID);
         var saved = File.ReadAllBytes(Directory.GetFiles(Application.persistentDataPath, "photo_*.png").Single());

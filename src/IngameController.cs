@@ -129,22 +129,22 @@ public class IngameController : MonoBehaviour
 
     public void SetDollZoom(bool zoomed)
     {
-        // The callback reads dollZoomed when the animation ends, which is after the toggle below.
-        // So parallax comes back only after a Reverse play finishes.
-        ActiveAnimation.Play(zoomAnimation, null, dollZoomed ? AnimationOrTween.Direction.Forward : AnimationOrTween.Direction.Reverse, AnimationOrTween.EnableCondition.DoNothing, AnimationOrTween.DisableCondition.DoNotDisable, new Action(() =>
+        // The callback reads dollZoomed when the animation ends, which is after it is set below.
+        // So parallax comes back only after a Reverse play, unzooming, finishes.
+        ActiveAnimation.Play(zoomAnimation, null, zoomed ? AnimationOrTween.Direction.Forward : AnimationOrTween.Direction.Reverse, AnimationOrTween.EnableCondition.DoNothing, AnimationOrTween.DisableCondition.DoNotDisable, new Action(() =>
         {
-            if (dollZoomed)
+            if (!dollZoomed)
             {
                 parallax.enabled = true;
             }
         }));
 
-        if (dollZoomed)
+        if (zoomed)
         {
             parallax.enabled = false;
         }
 
-        dollZoomed = !dollZoomed;
+        dollZoomed = zoomed;
     }
 
     public void WearObject(ToolData toolData)

@@ -24,8 +24,7 @@ public class Rotator : MonoBehaviour
     /// </summary>
     private void FixedUpdate()
     {
-        // Time.smoothDeltaTime inside FixedUpdate scales speed, in degrees per second, by a
-        // smoothed frame time, not the fixed step.
-        trans.Rotate(0f, 0f, speed * Time.smoothDeltaTime);
+        // Inside FixedUpdate, Time.deltaTime is the fixed step, so speed is in degrees per second.
+        trans.Rotate(0f, 0f, speed * Time.deltaTime);
     }
 }

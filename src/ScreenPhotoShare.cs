@@ -35,21 +35,29 @@ public class ScreenPhotoShare : UIGameScreen
     /// </summary>
     void Start()
     {
-        // Lambdas on a static event are never removed, so handlers build up if this screen is
-        // created again.
-        SharingHandler.OnSuccessEvent += () =>
-        {
-            UIController.Instance.ShowPopup(UIPopupWindowID.MessageWindow, I2.Loc.ScriptLocalization.MessageWindow.SuccessfulText);
-        };
+        // The handlers are removed in OnDestroy, so a screen created again subscribes only once.
+        SharingHandler.OnSuccessEvent += OnShareSuccess;
+        SharingHandler.OnFailEvent += OnShareFail;
+    }
 
+    private void OnShareSuccess()
+    {
+        UIController.Instance.ShowPopup(UIPopupWindowID.MessageWindow, I2.Loc.ScriptLocalization.MessageWindow.SuccessfulText);
+    }
+
+    private void OnShareFail()
+    {
         // Only the waiting popup is closed on failure so that any other popup stays open.
-        SharingHandler.OnFailEvent += () =>
+        if(UIController.Instance.CurrentVisiblePopupID == UIPopupWindowID.WaitingWindow)
         {
-            if(UIController.Instance.CurrentVisiblePopupID == UIPopupWindowID.WaitingWindow)
-            {
-                UIController.Instance.HideCurrentPopup();
-            }
-        };
+            UIController.Instance.HideCurrentPopup();
+        }
+    }
+
+    private void OnDestroy()
+    {
+        SharingHandler.OnSuccessEvent -= OnShareSuccess;
+        SharingHandler.OnFailEvent -= OnShareFail;
     }
 
     private void OnEnable()

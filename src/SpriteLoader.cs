@@ -11,7 +11,11 @@ public class SpriteLoader : MonoBehaviour
 
     private void OnEnable()
     {
-        LoadSprite();
+        // A loader added from code has no sprite widget until Setup; LoadSprite is called after it.
+        if (uiSprite != null)
+        {
+            LoadSprite();
+        }
     }
 
     public void LoadSprite()
@@ -29,7 +33,7 @@ public class SpriteLoader : MonoBehaviour
         // "Resources/UI/bg" becomes "UI/bg".
         if (pathToSprite.StartsWith("Resources/"))
         {
-            pathToSprite = pathToSprite.Replace("Resources/", string.Empty);
+            pathToSprite = pathToSprite.Substring("Resources/".Length);
         }
 
         this.pathToSprite = pathToSprite;

@@ -71,7 +71,7 @@ public class UIController : MonoBehaviour
 			Debug.Log ("Back was pressed");
 			// Any handler returning false cancels the whole back press, before popups or screens
 			// are touched.
-			if(OnBeforeBackHandled == null || (OnBeforeBackHandled != null && OnBeforeBackHandled()))
+			if(OnBeforeBackHandled == null || Array.TrueForAll(OnBeforeBackHandled.GetInvocationList(), handler => ((Func<bool>)handler)()))
 			{
 	            // A visible popup takes the back press; the screen stack is left alone even when
 	            // the popup refuses to close.

@@ -12,10 +12,9 @@ public class WaitingWindow : UIPopupWindow
     /// <param name="payload">Timeout for window.</param>
     public override void Init(object payload)
     {
-        // Reads payload.GetType() before the null check, so a null payload throws here.
-        Debug.Log(payload.GetType());
         if (payload != null)
         {
+            Debug.Log(payload.GetType());
             // The payload must be a boxed float; an int or double throws on the unboxing cast.
             Invoke("Close", (float)payload);
         }

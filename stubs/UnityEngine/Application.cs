@@ -46,7 +46,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime = 0.1f;
-        public static float smoothDeltaTime = 0.1f;
         public static float time;
     }
 
