@@ -28,7 +28,7 @@ public class UIController : MonoBehaviour
 	//Instance of UIController
 	public static UIController Instance{ get; private set;}
     //Public getter for currently visible popup ID
-    public UIPopupWindowID CurrentVisiblePopupID { get { return currentVisiblePopup == null ? UIPopupWindowID.None : currentVisiblePopup.ID;; } }
+    public UIPopupWindowID CurrentVisiblePopupID { get { return currentVisiblePopup == null ? UIPopupWindowID.None : currentVisiblePopup.ID; } }
     //Public getter for currently visible screen ID
     public UIGameScreenID CurrentVisibleScreenID { get { return currentVisibleScreen == null ? UIGameScreenID.None : currentVisibleScreen.ID; } }
 	
