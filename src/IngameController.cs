@@ -131,13 +131,13 @@ public class IngameController : MonoBehaviour
     {
         // The callback reads dollZoomed when the animation ends, which is after it is set below.
         // So parallax comes back only after a Reverse play, unzooming, finishes.
-        ActiveAnimation.Play(zoomAnimation, null, zoomed ? AnimationOrTween.Direction.Forward : AnimationOrTween.Direction.Reverse, AnimationOrTween.EnableCondition.DoNothing, AnimationOrTween.DisableCondition.DoNotDisable, new Action(() =>
+        ActiveAnimation.Play(zoomAnimation, null, zoomed ? AnimationOrTween.Direction.Forward : AnimationOrTween.Direction.Reverse, AnimationOrTween.EnableCondition.DoNothing, AnimationOrTween.DisableCondition.DoNotDisable, () =>
         {
             if (!dollZoomed)
             {
                 parallax.enabled = true;
             }
-        }));
+        });
 
         if (zoomed)
         {
