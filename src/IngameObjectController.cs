@@ -36,6 +36,6 @@ public class IngameObjectController : MonoBehaviour
     {
         // Runs every physics step of overlap. Colliders tagged "Cleaner" pass true. Only x and y
         // are used.
-        toolDataRef.UpdateMask((Vector2)other.transform.position, other.CompareTag("Cleaner"));
+        toolDataRef.UpdateMask(other.transform.position, other.CompareTag("Cleaner"));
     }
 }
