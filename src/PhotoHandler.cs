@@ -30,12 +30,12 @@ public class PhotoHandler : MonoBehaviour
         photoCamera.gameObject.SetActive(true);
         photoCamera.targetTexture = RenderTexture.GetTemporary(width, height, 24);
         photoCamera.Render();
-        RenderTexture tempRender = RenderTexture.active;
+        RenderTexture previousActiveRender = RenderTexture.active;
         RenderTexture.active = photoCamera.targetTexture;
         Texture2D result = new Texture2D(width, height);
         result.ReadPixels(new Rect(0, 0, width, height), 0, 0);
         result.Apply();
-        RenderTexture.active = tempRender;
+        RenderTexture.active = previousActiveRender;
         RenderTexture.ReleaseTemporary(photoCamera.targetTexture);
         photoCamera.gameObject.SetActive(false);
         return result;
@@ -43,18 +43,18 @@ public class PhotoHandler : MonoBehaviour
 
     public void AddWatermark(Texture2D orig)
     {
-        var white = watermark.GetPixels();
+        var watermarkPixels = watermark.GetPixels();
         // Placed 5 px from the right edge and centred vertically. For example, 1920×1080 with a
         // 200×100 watermark gives x 1715, y 490. The watermark must fit inside orig.
         var origPixels = orig.GetPixels(orig.width - watermark.width - 5, (orig.height - watermark.height) / 2, watermark.width, watermark.height);
         for (int i = 0; i < origPixels.Length; i++)
         {
             // Any non-zero alpha gives a plain 50/50 blend. Alpha itself is left unchanged.
-            if (white[i].a > 0)
+            if (watermarkPixels[i].a > 0)
             {
-                origPixels[i].r = (origPixels[i].r + white[i].r) / 2;
-                origPixels[i].g = (origPixels[i].g + white[i].g) / 2;
-                origPixels[i].b = (origPixels[i].b + white[i].b) / 2;
+                origPixels[i].r = (origPixels[i].r + watermarkPixels[i].r) / 2;
+                origPixels[i].g = (origPixels[i].g + watermarkPixels[i].g) / 2;
+                origPixels[i].b = (origPixels[i].b + watermarkPixels[i].b) / 2;
             }
         }
 
